@@ -1,0 +1,42 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace UtilCSharp
+{
+    public class clsCSharpUtil
+    {
+        public clsCSharpUtil()
+        {
+        }
+
+
+        public string GetShortcutText(Shortcut shortcut)
+        {
+            // The low 16 bits hold the key code. For D0 to D9 the code equals the character code
+            // of '0' to '9'.
+            char keyCode = (char)((int)shortcut & 0x0000FFFF);
+            if (keyCode < '0' || keyCode > '9')
+            {
+                // not a digit: let the Keys converter produce the text
+                return TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString((Keys)shortcut);
+            }
+
+            // A digit key: build the text from the modifier flags.
+
+            string text = "";
+            // The high 16 bits hold the Shift, Control and Alt flags. They are tested in that
+            // order, so Shift comes first in the text.
+            int modifiers = (int)shortcut & unchecked((int)0xFFFF0000);
+            if ((modifiers & (int)Keys.Shift) != 0)
+                text += "Shift+";
+            if ((modifiers & (int)Keys.Control) != 0)
+                text += "Ctrl+";
+            if ((modifiers & (int)Keys.Alt) != 0)
+                text += "Alt+";
+            // Example: Control (0x20000) with key 0x31 gives "Ctrl+1".
+            text += keyCode;
+
+            return text;
+        }
+    }
+}
