@@ -24,15 +24,15 @@ namespace UtilCSharp
             // A digit key: build the text from the modifier flags.
 
             string text = "";
-            // The high 16 bits hold the Shift, Control and Alt flags. They are tested in that
-            // order, so Shift comes first in the text.
+            // The high 16 bits hold the Shift, Control and Alt flags. They are tested in the
+            // Keys converter's order, so the text reads Ctrl+, Alt+, Shift+.
             int modifiers = (int)shortcut & unchecked((int)0xFFFF0000);
-            if ((modifiers & (int)Keys.Shift) != 0)
-                text += "Shift+";
             if ((modifiers & (int)Keys.Control) != 0)
                 text += "Ctrl+";
             if ((modifiers & (int)Keys.Alt) != 0)
                 text += "Alt+";
+            if ((modifiers & (int)Keys.Shift) != 0)
+                text += "Shift+";
             // Example: Control (0x20000) with key 0x31 gives "Ctrl+1".
             text += keyCode;
 
