@@ -30,15 +30,13 @@ namespace UtilCSharp
 		{
 			DataTable dt;
 			DataSet ds;
-			// An exact type test, so a class derived from DataSet falls through and nothing is
-			// copied in this overload.
-			if (dg.DataSource != null && dg.DataSource.GetType() == typeof(DataSet)) 
+			if (dg.DataSource is DataSet) 
 			{
 				dt = null;
 				ds = (DataSet)dg.DataSource;
 				if (ds.Tables.Contains(tableName)) dt = ds.Tables[tableName];
 			} 
-			else if (dg.DataSource != null && dg.DataSource.GetType() == typeof(DataTable)) 
+			else if (dg.DataSource is DataTable) 
 			{
 				dt = (DataTable)dg.DataSource;
 				// A table whose name differs from tableName is not copied; no exception is raised.
@@ -66,9 +64,7 @@ namespace UtilCSharp
 			string s;
 			DataTable dt;
 
-			// BaseType is compared here, so only classes derived directly from DataSet or
-			// DataTable match; a plain DataSet or DataTable copies nothing.
-			if (dg.DataSource != null && dg.DataSource.GetType().BaseType == typeof(DataSet))
+			if (dg.DataSource is DataSet)
 			{
 				ds = (DataSet)dg.DataSource;
 				if (ds.Tables.Count > 0)
@@ -87,7 +83,7 @@ namespace UtilCSharp
 					if (s != string.Empty) Clipboard.SetDataObject(s, true);
 				}
 			} 
-			else if (dg.DataSource != null && dg.DataSource.GetType().BaseType == typeof(DataTable))
+			else if (dg.DataSource is DataTable)
 			{
 				dt = (DataTable)dg.DataSource;
 				if (dt != null) 
