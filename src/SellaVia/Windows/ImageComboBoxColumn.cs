@@ -241,7 +241,8 @@ namespace SellaVia.Windows
         {
             valueChanged = true;
             // Marking the cell dirty tells the grid there is a value to commit when editing ends.
-            this.EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            // Mono hands a new control its grid only after the cell has set its first item.
+            this.EditingControlDataGridView?.NotifyCurrentCellDirty(true);
             base.OnSelectedIndexChanged(e);
         }
 
@@ -271,8 +272,8 @@ namespace SellaVia.Windows
         {
             get
             {
-                // Throws if nothing is selected, because SelectedItem is null then.
-                return this.SelectedItem.ToString();
+                // Empty if nothing is selected, as in a cell with no value.
+                return Convert.ToString(this.SelectedItem);
             }
             set
             {
