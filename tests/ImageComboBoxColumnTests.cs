@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using SellaVia.Windows;
 using Xunit;
 
+// Mono's WinForms and the clipboard are shared by all tests, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	public class ImageComboBoxColumnTests
