@@ -32,7 +32,7 @@ namespace System.Windows.Forms
 			
 			// Index -1 draws the control's Text, shifted right by one image width.
 			if (e.Index < 0) 
-				e.Graphics.DrawString(this.Text, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + imgs.ImageSize.Width, e.Bounds.Top);
+				using (SolidBrush br = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(this.Text, e.Font, br, e.Bounds.Left + imgs.ImageSize.Width, e.Bounds.Top);
 			else
 			{
 				if(this.Items[e.Index].GetType() == typeof(ImageComboItem))
@@ -53,18 +53,20 @@ namespace System.Windows.Forms
 						this.ImageList.Draw(e.Graphics, e.Bounds.Left, e.Bounds.Top + v, item.ImageIndex);
 						// Text starts 10 pixels past the image width, whether or not an image is
 						// drawn.
-						e.Graphics.DrawString(item.Text, ft, new SolidBrush(cl), e.Bounds.Left + imgs.ImageSize.Width + 10, e.Bounds.Top);
+						using (SolidBrush br = new SolidBrush(cl)) e.Graphics.DrawString(item.Text, ft, br, e.Bounds.Left + imgs.ImageSize.Width + 10, e.Bounds.Top);
 					} 
 					else 
 					{
-						e.Graphics.DrawString(item.Text,  ft, new SolidBrush(cl), e.Bounds.Left + imgs.ImageSize.Width + 10, e.Bounds.Top);
+						using (SolidBrush br = new SolidBrush(cl)) e.Graphics.DrawString(item.Text,  ft, br, e.Bounds.Left + imgs.ImageSize.Width + 10, e.Bounds.Top);
 					}
+					// The bold font is made for this draw alone.
+					if (item.Mark) ft.Dispose();
 				}
 				else 
 				{
 					// Items that are not ImageComboItem draw their ToString text with no extra
 					// 10-pixel gap.
-					e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font,  new SolidBrush(e.ForeColor), e.Bounds.Left + imgs.ImageSize.Width, e.Bounds.Top);
+					using (SolidBrush br = new SolidBrush(e.ForeColor)) e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font,  br, e.Bounds.Left + imgs.ImageSize.Width, e.Bounds.Top);
 				}
 			}
 			base.OnDrawItem(e);
