@@ -14,7 +14,7 @@ namespace UtilCSharp
         {
             // The low 16 bits hold the key code. For D0 to D9 the code equals the character code
             // of '0' to '9'.
-            char keyCode = (char)((int)shortcut & 0x0000FFFF);
+            char keyCode = (char)((int)shortcut & (int)Keys.KeyCode);
             if (keyCode < '0' || keyCode > '9')
             {
                 // not a digit: let the Keys converter produce the text
@@ -26,7 +26,7 @@ namespace UtilCSharp
             string text = "";
             // The high 16 bits hold the Shift, Control and Alt flags. They are tested in the
             // Keys converter's order, so the text reads Ctrl+, Alt+, Shift+.
-            int modifiers = (int)shortcut & unchecked((int)0xFFFF0000);
+            int modifiers = (int)shortcut & (int)Keys.Modifiers;
             if ((modifiers & (int)Keys.Control) != 0)
                 text += "Ctrl+";
             if ((modifiers & (int)Keys.Alt) != 0)
