@@ -167,7 +167,7 @@ namespace SellaVia.Windows
             }
         }
 
-        private ImageComboBoxColumn OwningTextAndImageColumn
+        private ImageComboBoxColumn OwningImageComboBoxColumn
         {
             get { return this.OwningColumn as ImageComboBoxColumn; }
         }
@@ -247,7 +247,7 @@ namespace SellaVia.Windows
         }
 
 
-        #region DataGridViewEditingContol Members
+        #region IDataGridViewEditingControl Members
 
         public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
         {
