@@ -73,9 +73,7 @@ namespace SellaVia.Windows
 
         public override object Clone()
         {
-            ImageComboBoxColumn c = base.Clone() as ImageComboBoxColumn;
-            
-            return c;
+            return base.Clone();
         }
     }
 
