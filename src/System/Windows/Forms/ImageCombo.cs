@@ -38,12 +38,12 @@ namespace System.Windows.Forms
 				if(this.Items[e.Index].GetType() == typeof(ImageComboItem))
 				{
 					ImageComboItem item = (ImageComboItem)this.Items[e.Index];
-					System.Drawing.Color cl;
-					System.Drawing.Font ft;
+					Color cl;
+					Font ft;
 					// Transparent on an item means "no colour set", so the item falls back to the
 					// control's ForeColor.
-					cl = item.ForeColor!=System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Transparent) ? item.ForeColor : e.ForeColor;
-					ft = item.Mark ? new Font(e.Font, System.Drawing.FontStyle.Bold) : e.Font;
+					cl = item.ForeColor!=Color.Transparent ? item.ForeColor : e.ForeColor;
+					ft = item.Mark ? new Font(e.Font, FontStyle.Bold) : e.Font;
 					
 					if (item.ImageIndex != -1) 
 					{
